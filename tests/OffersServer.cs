@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests
@@ -38,6 +40,8 @@ namespace Tests
                 catch (SocketException) { Thread.Sleep(100); }
             }
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", Port);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("OPENED_LOG", Path.Combine(Folder, "opened.txt"));
         }
 
         static string FindRoot(string dir)
@@ -47,20 +51,106 @@ namespace Tests
             return dir;
         }
 
+        public static T Find<T>(Control screen, string name) where T : Control
+        {
+            return (T)screen.Controls.Find(name, true)[0];
+        }
+
         public void Write(string name, string text)
         {
             File.WriteAllText(Path.Combine(Folder, name), text);
         }
 
         /// <summary>
-        /// Starts OldPost.exe under mono, as a user starts it, with this server as its proxy.
+        /// What the opener stand-in has been asked to open since the last call, waiting a little for it.
         /// </summary>
-        public Process StartOldPost()
+        public string[] Opened()
+        {
+            string log = Path.Combine(Folder, "opened.txt");
+            for (int i = 0; i < 50 && !File.Exists(log); i++)
+                Thread.Sleep(100);
+            if (!File.Exists(log))
+                return new string[0];
+            string[] opened = File.ReadAllLines(log);
+            File.Delete(log);
+            return opened;
+        }
+
+        /// <summary>
+        /// Starts OldPost.exe under mono, as a user starts it, with this server as its proxy and
+        /// home as the user's home folder.
+        /// </summary>
+        public Process StartOldPost(string home = null)
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "OldPost.exe") + "\"") { UseShellExecute = false };
+            if (home != null)
+                info.EnvironmentVariables["HOME"] = home;
             info.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:" + Port;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(info);
+        }
+
+        /// <summary>
+        /// Runs xdotool on the display and returns what it printed.
+        /// </summary>
+        public static string Xdotool(string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd().Trim();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>
+        /// Waits for the shown window with this title and returns its id.
+        /// </summary>
+        public static string Window(string title)
+        {
+            return Xdotool("search --sync --onlyvisible --name \"" + title + "\"").Split('\n')[0];
+        }
+
+        public static void Click(string window, int x, int y)
+        {
+            Xdotool("mousemove --window " + window + " " + x + " " + y + " click 1");
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        struct XClientMessageEvent
+        {
+            public int type;
+            public IntPtr serial;
+            public int send_event;
+            public IntPtr display, window, message_type;
+            public int format;
+            public IntPtr data0, data1;
+        }
+
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XClientMessageEvent message);
+
+        [DllImport("libX11.so.6")]
+        static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Asks the window to close, as a window manager's close button does (WM_DELETE_WINDOW).
+        /// </summary>
+        public static void CloseWindow(string window)
+        {
+            IntPtr display = XOpenDisplay(null);
+            XClientMessageEvent message = new XClientMessageEvent { type = 33, display = display, window = (IntPtr)long.Parse(window), format = 32 };
+            message.message_type = XInternAtom(display, "WM_PROTOCOLS", false);
+            message.data0 = XInternAtom(display, "WM_DELETE_WINDOW", false);
+            XSendEvent(display, message.window, false, IntPtr.Zero, ref message);
+            XCloseDisplay(display);
         }
 
         public void Dispose()

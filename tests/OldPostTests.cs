@@ -20,14 +20,9 @@ namespace Tests
             this.server = server;
         }
 
-        static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         static Offer[] Offers(Form1 form, string container)
         {
-            return Find<FlowLayoutPanel>(form, container).Controls.Cast<Offer>().ToArray();
+            return OffersServer.Find<FlowLayoutPanel>(form, container).Controls.Cast<Offer>().ToArray();
         }
 
         [Fact]
@@ -47,8 +42,8 @@ namespace Tests
             Form1 form = new Form1();
 
             Assert.Equal("Recommended software", form.Text);
-            Assert.Equal("Free tools for your new computer", Find<Label>(form, "lblTitle").Text);
-            Assert.Equal(300, Find<PictureBox>(form, "picFTA").BackgroundImage.Width);
+            Assert.Equal("Free tools for your new computer", OffersServer.Find<Label>(form, "lblTitle").Text);
+            Assert.Equal(300, OffersServer.Find<PictureBox>(form, "picFTA").BackgroundImage.Width);
             Offer[] left = Offers(form, "AddContainerLeft"), right = Offers(form, "AddContainerRight");
             Assert.Equal(new[] { 1, 2 }, left.Select(o => o.Number));
             Assert.Equal(new[] { "Quick Browser" }, right.Select(o => o.Title));
@@ -73,9 +68,9 @@ namespace Tests
 
                 Assert.Equal("Offers", form.Text);
                 Assert.Equal(new[] { 1, 2, 3 }, Offers(form, "AddContainerLeft").Select(o => o.Number));
-                Assert.False(Find<FlowLayoutPanel>(form, "AddContainerRight").Visible);
-                Assert.False(Find<Panel>(form, "Separator").Visible);
-                Assert.Equal(50, Find<FlowLayoutPanel>(form, "AddContainerLeft").Margin.Left);
+                Assert.False(OffersServer.Find<FlowLayoutPanel>(form, "AddContainerRight").Visible);
+                Assert.False(OffersServer.Find<Panel>(form, "Separator").Visible);
+                Assert.Equal(50, OffersServer.Find<FlowLayoutPanel>(form, "AddContainerLeft").Margin.Left);
                 form.Hide();
             }
             finally
