@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Common;
 using OldPost;
@@ -19,11 +18,6 @@ namespace Tests
         public OfferActionsTests(OffersServer server)
         {
             this.server = server;
-        }
-
-        static void Raise(Control control, string handler, EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         static Point Center(string button)
@@ -57,7 +51,7 @@ namespace Tests
         {
             Form1 form = new Form1();
             Offer offer = (Offer)OffersServer.Find<FlowLayoutPanel>(form, "AddContainerRight").Controls[0];
-            Raise(offer.Controls.OfType<Button>().Single(), "OnClick", EventArgs.Empty);
+            OffersServer.Raise(offer.Controls.OfType<Button>().Single(), "OnClick", EventArgs.Empty);
 
             Assert.Equal(new[] { "http://offers.example/get/browser" }, server.Opened());
         }
@@ -66,7 +60,7 @@ namespace Tests
         public void HelpOpensTheHelpFileAboveTheProgram()
         {
             Form1 form = new Form1();
-            Raise(OffersServer.Find<Button>(form, "btnHelp"), "OnClick", EventArgs.Empty);
+            OffersServer.Raise(OffersServer.Find<Button>(form, "btnHelp"), "OnClick", EventArgs.Empty);
 
             string above = Path.GetDirectoryName(Path.GetDirectoryName(Application.ExecutablePath));
             string opened = server.Opened().Single();
@@ -81,11 +75,11 @@ namespace Tests
             foreach (string name in new[] { "btnNext", "btnHelp", "btnCancel" })
             {
                 Button button = OffersServer.Find<Button>(form, name);
-                Raise(button, "OnMouseEnter", EventArgs.Empty);
+                OffersServer.Raise(button, "OnMouseEnter", EventArgs.Empty);
                 Assert.Equal(0x60, ((Bitmap)button.BackgroundImage).GetPixel(1, 1).R);
-                Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                OffersServer.Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.Equal(0x20, ((Bitmap)button.BackgroundImage).GetPixel(1, 1).R);
-                Raise(button, "OnMouseLeave", EventArgs.Empty);
+                OffersServer.Raise(button, "OnMouseLeave", EventArgs.Empty);
                 Assert.Equal(0x40, ((Bitmap)button.BackgroundImage).GetPixel(1, 1).R);
             }
         }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -54,6 +55,14 @@ namespace Tests
         public static T Find<T>(Control screen, string name) where T : Control
         {
             return (T)screen.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Raises one of the control's events through its protected On... method.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public void Write(string name, string text)
