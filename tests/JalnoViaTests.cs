@@ -11,7 +11,7 @@ namespace Tests
     [Collection("offers server")]
     public class JalnoViaTests
     {
-        const string Query = "?app=jalnovia&product=PCX&version=11.0&bitness=64&oem=retail&ln=en&vid=v100";
+        const string Query = "?app=jalnovia&product=APP10&version=11.0&bitness=64&oem=retail&ln=en&vid=v100";
         readonly OffersServer server;
 
         public JalnoViaTests(OffersServer server)

@@ -100,16 +100,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs xdotool on the display and returns what it printed.
+        /// Runs xdotool on the display, for 30 seconds at most, and returns what it printed.
         /// </summary>
         public static string Xdotool(string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process process = Process.Start(info))
             {
-                string output = process.StandardOutput.ReadToEnd().Trim();
-                process.WaitForExit();
-                return output;
+                if (!process.WaitForExit(30000))
+                    process.Kill();
+                return process.StandardOutput.ReadToEnd().Trim();
             }
         }
 

@@ -12,7 +12,7 @@ namespace Tests
     [Collection("offers server")]
     public class OldPostTests
     {
-        const string Query = "?app=3rdoldpost&product=PCX&version=11.0&bitness=64&oem=retail&ln=en&vid=v100";
+        const string Query = "?app=3rdoldpost&product=APP10&version=11.0&bitness=64&oem=retail&ln=en&vid=v100";
         readonly OffersServer server;
 
         public OldPostTests(OffersServer server)
