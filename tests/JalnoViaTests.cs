@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Common;
 using Xunit;
 
@@ -54,6 +55,19 @@ namespace Tests
             {
                 server.Write("jalnovia.xml", document);
             }
+        }
+
+        [Fact]
+        public void ImageOfferWhoseImageFailsIsSkipped()
+        {
+            JalnoVia.Form1 screen = new JalnoVia.Form1();
+            OffersServer.Find<FlowLayoutPanel>(screen, "AddContainer").Controls.Clear();
+            XmlDocument document = new XmlDocument();
+            document.Load(Path.Combine(server.Folder, "jalnovia.xml"));
+            document.DocumentElement["ImageOffer"]["Image"].InnerText = "http://offers.example/images/missing.png";
+            typeof(JalnoVia.Form1).Assembly.GetType("JalnoVia.Init").GetMethod("InitializeUI").Invoke(null, new object[] { document.DocumentElement, screen });
+
+            Assert.Equal(new[] { "Backup Helper", "Disk Cleaner", "" }, Offers(screen).Select(o => o.Title));
         }
 
         [Fact]

@@ -92,45 +92,49 @@ namespace JalnoVia
                 }
                 else if (node.Name.ToLower() == "imageoffer")
                 {
-                    // Unlike text offers, image offers have no outer catch, so a missing Button or
-                    // Image element stops the whole loop.
-                    ImageOffer io = new ImageOffer();
-                    io.Margin = new System.Windows.Forms.Padding(0, 0, 0, 15);
-                    io.URL = node["Button"].Attributes["URL"].Value;
-                    io.ButtonText = node["Button"].Attributes["Text"].Value;
-                    io.Logo = Common.Tools.DownloadImage(node["Image"].InnerText);
+                    // As with text offers, any failure while building an image offer drops that
+                    // offer silently and moves on to the next node.
                     try
                     {
-                        // Description is optional here and falls back to empty.
-                        io.Description = node["Description"].InnerText;
-                    }
-                    catch
-                    {
-                        io.Description = string.Empty;
-                    }
-                    try
-                    {
-                        io.Width = Convert.ToInt32(node["Width"].InnerText);
-                    }
-                    catch { }
-                    try
-                    {
-                        if (IntPtr.Size == 8)
+                        ImageOffer io = new ImageOffer();
+                        io.Margin = new System.Windows.Forms.Padding(0, 0, 0, 15);
+                        io.URL = node["Button"].Attributes["URL"].Value;
+                        io.ButtonText = node["Button"].Attributes["Text"].Value;
+                        io.Logo = Common.Tools.DownloadImage(node["Image"].InnerText);
+                        try
                         {
-                            io.URL = node["Button"].Attributes["URL64"].Value;
+                            // Description is optional here and falls back to empty.
+                            io.Description = node["Description"].InnerText;
                         }
-                    }
-                    catch
-                    {
-                    }
-                    try
-                    {
-                        io.URL = io.URL + URL.Substring(URL.IndexOf("?")) + "&offerid=" + node["Button"].Attributes["OfferId"].Value;
-                    }
-                    catch { }
+                        catch
+                        {
+                            io.Description = string.Empty;
+                        }
+                        try
+                        {
+                            io.Width = Convert.ToInt32(node["Width"].InnerText);
+                        }
+                        catch { }
+                        try
+                        {
+                            if (IntPtr.Size == 8)
+                            {
+                                io.URL = node["Button"].Attributes["URL64"].Value;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        try
+                        {
+                            io.URL = io.URL + URL.Substring(URL.IndexOf("?")) + "&offerid=" + node["Button"].Attributes["OfferId"].Value;
+                        }
+                        catch { }
 
-                    FlowLayoutPanel container = (FlowLayoutPanel)(screen.Controls.Find("AddContainer", true)[0]);
-                    container.Controls.Add(io);
+                        FlowLayoutPanel container = (FlowLayoutPanel)(screen.Controls.Find("AddContainer", true)[0]);
+                        container.Controls.Add(io);
+                    }
+                    catch (Exception) { }
                 }
 
             }
