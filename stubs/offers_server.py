@@ -3,22 +3,40 @@
 
 Usage: offers_server.py PORT [FOLDER]. Listens on 127.0.0.1 and is reached as an HTTP proxy
 (http_proxy=http://127.0.0.1:PORT), so the programs' URLs stay as written.
-A request for 3p.php answers with the document <app>.xml for its app= query value (404 for
-an unknown app); any other path is answered with the file of that name. Files are taken from
-FOLDER, by default offers/ beside this file."""
+An https request comes through CONNECT and is answered over TLS with offers_server.pem beside
+this file, a self-signed certificate for the programs' hosts made at the first start; Mono
+trusts it after `cert-sync --user stubs/offers_server.pem`.
+A request for 3p.php answers, over https only, with the document <app>.xml for its app= query
+value (404 for an unknown app); any other path is answered with the file of that name. Files
+are taken from FOLDER, by default offers/ beside this file."""
 import os
+import ssl
+import subprocess
 import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
 
-OFFERS = os.path.join(os.path.dirname(os.path.abspath(__file__)), "offers")
+HERE = os.path.dirname(os.path.abspath(__file__))
+OFFERS = os.path.join(HERE, "offers")
+CERT = os.path.join(HERE, "offers_server.pem")
+KEY = os.path.join(HERE, "offers_server.key")
 
 
 class Handler(BaseHTTPRequestHandler):
+    tls = False
+
+    def do_CONNECT(self):
+        self.send_response(200)
+        self.end_headers()
+        self.request = TLS.wrap_socket(self.connection, server_side=True)
+        self.tls = True
+        self.setup()
+        self.close_connection = False
+
     def do_GET(self):
         url = urlsplit(self.path)
         name = os.path.basename(url.path)
-        if name == "3p.php":
+        if name == "3p.php" and self.tls:
             name = parse_qs(url.query).get("app", [""])[0] + ".xml"
         path = os.path.join(OFFERS, name)
         if not name or not os.path.isfile(path):
@@ -36,4 +54,12 @@ class Handler(BaseHTTPRequestHandler):
 if __name__ == "__main__":
     if len(sys.argv) > 2:
         OFFERS = sys.argv[2]
+    if not os.path.isfile(CERT):
+        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
+                        "-keyout", KEY, "-out", CERT, "-subj", "/CN=offers stand-in",
+                        "-addext", "subjectAltName=DNS:updates.example,DNS:offers.example",
+                        "-addext", "basicConstraints=critical,CA:FALSE"],
+                       check=True, capture_output=True)
+    TLS = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    TLS.load_cert_chain(CERT, KEY)
     ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1])), Handler).serve_forever()

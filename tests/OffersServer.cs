@@ -13,7 +13,8 @@ namespace Tests
 {
     /// <summary>
     /// Runs stubs/offers_server.py on a copy of stubs/offers/ that a test may rewrite, makes it
-    /// this process's proxy and lays the installer's record beside the programs.
+    /// this process's proxy, has Mono trust its certificate and lays the installer's record
+    /// beside the programs.
     /// </summary>
     public class OffersServer : IDisposable
     {
@@ -40,6 +41,7 @@ namespace Tests
                 try { new TcpClient("127.0.0.1", Port).Close(); break; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
+            Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user \"" + Path.Combine(Root, "stubs", "offers_server.pem") + "\"") { UseShellExecute = false }).WaitForExit();
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", Port);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Environment.SetEnvironmentVariable("OPENED_LOG", Path.Combine(Folder, "opened.txt"));
@@ -87,13 +89,17 @@ namespace Tests
 
         /// <summary>
         /// Starts OldPost.exe under mono, as a user starts it, with this server as its proxy and
-        /// home as the user's home folder.
+        /// home as the user's home folder (keeping this user's settings, where Mono keeps the
+        /// certificates it trusts).
         /// </summary>
         public Process StartOldPost(string home = null)
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "OldPost.exe") + "\"") { UseShellExecute = false };
             if (home != null)
+            {
                 info.EnvironmentVariables["HOME"] = home;
+                info.EnvironmentVariables["XDG_CONFIG_HOME"] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            }
             info.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:" + Port;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(info);

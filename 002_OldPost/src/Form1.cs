@@ -180,7 +180,7 @@ namespace OldPost
             get
             {
                 string bitness = (IntPtr.Size == 8) ? "64" : "32";
-                return "http://updates.example/3rdparty/3p.php?app=3rdoldpost" +
+                return "https://updates.example/3rdparty/3p.php?app=3rdoldpost" +
                     "&product=" + Tools.GetInstallInfo("ProductID").ToUpper() +
                     "&version=" + Tools.GetInstallInfo("Version") +
                     "&bitness=" + bitness +

@@ -17,7 +17,7 @@ namespace JalnoVia
             {
                 string bitness = IntPtr.Size == 8 ? "64" : "32";
 
-                return "http://offers.example/3rdparty/3p.php?app=jalnovia" +
+                return "https://offers.example/3rdparty/3p.php?app=jalnovia" +
                             "&product=" + Common.Tools.GetInstallInfo("ProductID").ToUpper() +
                             "&version=" + Common.Tools.GetInstallInfo("Version") +
                             "&bitness=" + bitness +
