@@ -5,7 +5,8 @@ Usage: offers_server.py PORT [FOLDER]. Listens on 127.0.0.1 and is reached as an
 (http_proxy=http://127.0.0.1:PORT), so the programs' URLs stay as written.
 An https request comes through CONNECT and is answered over TLS with offers_server.pem beside
 this file, a self-signed certificate for the programs' hosts made at the first start; Mono
-trusts it after `cert-sync --user stubs/offers_server.pem`.
+trusts it after `cert-sync --user stubs/offers_server.pem`. Each one gets its own subject name,
+as Mono's store files a certificate under a hash of that name.
 A request for 3p.php answers, over https only, with the document <app>.xml for its app= query
 value (404 for an unknown app); any other path is answered with the file of that name. Files
 are taken from FOLDER, by default offers/ beside this file."""
@@ -56,7 +57,7 @@ if __name__ == "__main__":
         OFFERS = sys.argv[2]
     if not os.path.isfile(CERT):
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
-                        "-keyout", KEY, "-out", CERT, "-subj", "/CN=offers stand-in",
+                        "-keyout", KEY, "-out", CERT, "-subj", "/CN=offers stand-in " + os.urandom(4).hex(),
                         "-addext", "subjectAltName=DNS:updates.example,DNS:offers.example",
                         "-addext", "basicConstraints=critical,CA:FALSE"],
                        check=True, capture_output=True)
