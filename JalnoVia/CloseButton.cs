@@ -20,11 +20,11 @@ namespace JalnoVia
             // GrowAndShrink lets the button fit its text in both directions, not only grow.
             this.AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.MouseEnter += new EventHandler(DownloadButton_MouseEnter);
-            this.MouseLeave +=new EventHandler(DownloadButton_MouseLeave);
+            this.MouseEnter += new EventHandler(CloseButton_MouseEnter);
+            this.MouseLeave +=new EventHandler(CloseButton_MouseLeave);
         }
 
-        private void DownloadButton_MouseLeave(object sender, EventArgs e)
+        private void CloseButton_MouseLeave(object sender, EventArgs e)
         {
             this.ForeColor = Color.White;
             this.BackColor = Color.Black;
@@ -34,7 +34,7 @@ namespace JalnoVia
         /// <summary>
         /// Inverts the idle colours; the leave handler restores them.
         /// </summary>
-        private void DownloadButton_MouseEnter(object sender, EventArgs e)
+        private void CloseButton_MouseEnter(object sender, EventArgs e)
         {
             this.ForeColor = Color.Black;
             this.BackColor = Color.White;
